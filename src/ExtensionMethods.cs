@@ -1,0 +1,48 @@
+using UnityEngine;
+
+
+
+/// <summary>
+/// All helpers write world position, not localPosition.
+/// </summary>
+internal static class ExtensionMethods
+{
+
+	public static void SetX( this Transform trans, float x )
+	{
+		// Transform.position returns a copy, so the whole vector is reassigned.
+		trans.position = new Vector3( x, trans.position.y, trans.position.z );
+	}
+public static void MoveBy( this Transform trans, float dx = 0f, float dy = 0f, float dz = 0f )
+	{
+		Vector3 v = trans.position;
+		v.x += dx;
+		v.y += dy;
+		v.z += dz;
+ 
+		trans.position = v;
+	}
+ 
+	public static void MoveBy( this Transform trans, Vector3 dv )
+	{
+		Vector3 v = trans.position;
+		v.x += dv.x;
+		v.y += dv.y;
+		v.z += dv.z;
+ 
+		trans.position = v;
+	}
+ 
+	/// <summary>
+	/// z is left unchanged; only x and y move.
+	/// </summary>
+	public static void MoveBy( this Transform trans, Vector2 dv )
+	{
+		Vector3 v = trans.position;
+		v.x += dv.x;
+		v.y += dv.y;
+ 
+		trans.position = v;
+	}
+
+}

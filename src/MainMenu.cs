@@ -38,7 +38,7 @@ public class MainMenu : MonoBehaviour
         }
         // The prefab path must exist under a Resources folder, or Load returns null and the cast
         // leaves t_modeSelection null.
-        GameObject t_modeSelection = Instantiate(Resources.Load("UI/LevelSelection"), Vector3.zero, Quaternion.Euler(Vector3.zero)) as GameObject;
+        GameObject t_modeSelection = Instantiate(Resources.Load("UI/ModeSelection"), Vector3.zero, Quaternion.Euler(Vector3.zero)) as GameObject;
         // Requires an active object named "Canvas"; Find returns null otherwise and this line
         // throws.
         t_modeSelection.transform.parent = GameObject.Find("Canvas").transform;

@@ -397,7 +397,6 @@ namespace UnityEngine
         {
             Scenes.Register();
             quit = false;
-            sceneToLoad = null;
             Load(sceneName);
         }
 

@@ -5,6 +5,13 @@ using Xunit;
 
 public class MenuTests : GameTest
 {
+    // The panel is gone and the one that replaced it stands under the Canvas.
+    static void AssertReplaced(string panel, string replacement)
+    {
+        Assert.Equal("Canvas", GameObject.Find(replacement).transform.parent.gameObject.name);
+        Assert.False(Shown(panel));
+    }
+
     [Fact]
     public void MainMenuButtonsOpenTheirScreensInItsPlace()
     {
@@ -19,8 +26,7 @@ public class MenuTests : GameTest
         {
             Play("MainMenu");
             Click(() => click(Find<MainMenu>()));
-            Assert.Equal("Canvas", GameObject.Find(panel).transform.parent.gameObject.name);
-            Assert.False(Shown("MainMenu"));
+            AssertReplaced("MainMenu", panel);
         }
         Assert.Equal(4, Count("Ad: AdMob interstitial"));
     }
@@ -49,8 +55,7 @@ public class MenuTests : GameTest
             Play("MainMenu");
             Click(() => Find<MainMenu>().Btn_Play());
             Click(() => click(Find<ModeSelection>()));
-            Assert.True(Shown(panel));
-            Assert.False(Shown("ModeSelection"));
+            AssertReplaced("ModeSelection", panel);
         }
     }
 
@@ -81,8 +86,7 @@ public class MenuTests : GameTest
         Assert.Equal(new[] { "50", "40", "30", "20", "10" }, Array.ConvertAll(Find<HighScore>().lbl_Highscore, label => label.text));
 
         Click(() => Find<HighScore>().Btn_No());
-        Assert.True(Shown("MainMenu"));
-        Assert.False(Shown("HighScore"));
+        AssertReplaced("HighScore", "MainMenu");
     }
 
     [Fact]
@@ -90,7 +94,7 @@ public class MenuTests : GameTest
     {
         Click(() => Find<MainMenu>().Btn_Exit());
         Click(() => Find<ExitMenu>().Btn_No());
-        Assert.True(Shown("MainMenu"));
+        AssertReplaced("ExitMenu", "MainMenu");
         Assert.False(Player.quit);
 
         Click(() => Find<MainMenu>().Btn_Exit());

@@ -79,9 +79,9 @@ public class Levels : Singleton<Levels>
 
 		using (FastStringReader reader = new FastStringReader(data.text))
 		{
-			bool noNull = false;
+			bool endOfData = false;
 
-			while (!noNull)
+			while (!endOfData)
 			{
 				LevelData levelData = new LevelData();
 
@@ -104,7 +104,7 @@ public class Levels : Singleton<Levels>
 
                     if (line == null)
                     {
-                        noNull = true;
+                        endOfData = true;
                         break;
                     }
 
@@ -120,7 +120,7 @@ public class Levels : Singleton<Levels>
                 }
 
 
-                if (!noNull)
+                if (!endOfData)
                 {
                     _levels.Add(levelData);
 
@@ -128,7 +128,7 @@ public class Levels : Singleton<Levels>
 
                     if (lineToSkip == null)
                     {
-                        noNull = true;
+                        endOfData = true;
                     }
                 } 
 			}

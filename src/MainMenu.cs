@@ -62,10 +62,10 @@ public class MainMenu : MonoBehaviour
         {
             FindObjectOfType<AdsManager>().Show_AdmobInterstitial();
         }
-        GameObject t_modeSelection = Instantiate(Resources.Load("UI/SettingsMenu"), Vector3.zero, Quaternion.Euler(Vector3.zero)) as GameObject;
-        t_modeSelection.transform.parent = GameObject.Find("Canvas").transform;
-        t_modeSelection.transform.localPosition = Vector3.zero;
-        t_modeSelection.transform.localScale = Vector3.one;
+        GameObject t_settingsMenu = Instantiate(Resources.Load("UI/SettingsMenu"), Vector3.zero, Quaternion.Euler(Vector3.zero)) as GameObject;
+        t_settingsMenu.transform.parent = GameObject.Find("Canvas").transform;
+        t_settingsMenu.transform.localPosition = Vector3.zero;
+        t_settingsMenu.transform.localScale = Vector3.one;
         Destroy(gameObject);
     }
 
@@ -79,10 +79,10 @@ public class MainMenu : MonoBehaviour
         {
             FindObjectOfType<AdsManager>().Show_AdmobInterstitial();
         }
-        GameObject t_modeSelection = Instantiate(Resources.Load("UI/HighScore"), Vector3.zero, Quaternion.Euler(Vector3.zero)) as GameObject;
-        t_modeSelection.transform.parent = GameObject.Find("Canvas").transform;
-        t_modeSelection.transform.localPosition = Vector3.zero;
-        t_modeSelection.transform.localScale = Vector3.one;
+        GameObject t_highScore = Instantiate(Resources.Load("UI/HighScore"), Vector3.zero, Quaternion.Euler(Vector3.zero)) as GameObject;
+        t_highScore.transform.parent = GameObject.Find("Canvas").transform;
+        t_highScore.transform.localPosition = Vector3.zero;
+        t_highScore.transform.localScale = Vector3.one;
         Destroy(gameObject);
     }
 
@@ -97,10 +97,10 @@ public class MainMenu : MonoBehaviour
         {
             FindObjectOfType<AdsManager>().Show_AdmobInterstitial();
         }
-        GameObject t_modeSelection = Instantiate(Resources.Load("UI/ExitMenu"), Vector3.zero, Quaternion.Euler(Vector3.zero)) as GameObject;
-        t_modeSelection.transform.parent = GameObject.Find("Canvas").transform;
-        t_modeSelection.transform.localPosition = Vector3.zero;
-        t_modeSelection.transform.localScale = Vector3.one;
+        GameObject t_exitMenu = Instantiate(Resources.Load("UI/ExitMenu"), Vector3.zero, Quaternion.Euler(Vector3.zero)) as GameObject;
+        t_exitMenu.transform.parent = GameObject.Find("Canvas").transform;
+        t_exitMenu.transform.localPosition = Vector3.zero;
+        t_exitMenu.transform.localScale = Vector3.one;
         Destroy(gameObject);
     }
 

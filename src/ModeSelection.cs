@@ -28,12 +28,12 @@ public class ModeSelection : MonoBehaviour
         }
         // Rebuilt from the prefab rather than re-enabled, because MainMenu destroyed itself when
         // this panel opened.
-        GameObject t_modeSelection = Instantiate(Resources.Load("UI/MainMenu"), Vector3.zero, Quaternion.Euler(Vector3.zero)) as GameObject;
+        GameObject t_mainMenu = Instantiate(Resources.Load("UI/MainMenu"), Vector3.zero, Quaternion.Euler(Vector3.zero)) as GameObject;
         // Same "Canvas" lookup as the main menu; the panel must end up under the UI canvas to
         // render.
-        t_modeSelection.transform.parent = GameObject.Find("Canvas").transform;
-        t_modeSelection.transform.localPosition = Vector3.zero;
-        t_modeSelection.transform.localScale = Vector3.one;
+        t_mainMenu.transform.parent = GameObject.Find("Canvas").transform;
+        t_mainMenu.transform.localPosition = Vector3.zero;
+        t_mainMenu.transform.localScale = Vector3.one;
         Destroy(gameObject);
 
     }
@@ -44,10 +44,10 @@ public class ModeSelection : MonoBehaviour
         {
             _refSoundManager.ButtonClick();
         }
-        GameObject t_modeSelection = Instantiate(Resources.Load("UI/LevelSelection"), Vector3.zero, Quaternion.Euler(Vector3.zero)) as GameObject;
-        t_modeSelection.transform.parent = GameObject.Find("Canvas").transform;
-        t_modeSelection.transform.localPosition = Vector3.zero;
-        t_modeSelection.transform.localScale = Vector3.one;
+        GameObject t_levelSelection = Instantiate(Resources.Load("UI/LevelSelection"), Vector3.zero, Quaternion.Euler(Vector3.zero)) as GameObject;
+        t_levelSelection.transform.parent = GameObject.Find("Canvas").transform;
+        t_levelSelection.transform.localPosition = Vector3.zero;
+        t_levelSelection.transform.localScale = Vector3.one;
         Destroy(gameObject);
     }
 
@@ -68,10 +68,10 @@ public class ModeSelection : MonoBehaviour
         {
             _refSoundManager.ButtonClick();
         }
-        GameObject t_modeSelection = Instantiate(Resources.Load("UI/LevelSelection"), Vector3.zero, Quaternion.Euler(Vector3.zero)) as GameObject;
-        t_modeSelection.transform.parent = GameObject.Find("Canvas").transform;
-        t_modeSelection.transform.localPosition = Vector3.zero;
-        t_modeSelection.transform.localScale = Vector3.one;
+        GameObject t_levelSelection = Instantiate(Resources.Load("UI/LevelSelection"), Vector3.zero, Quaternion.Euler(Vector3.zero)) as GameObject;
+        t_levelSelection.transform.parent = GameObject.Find("Canvas").transform;
+        t_levelSelection.transform.localPosition = Vector3.zero;
+        t_levelSelection.transform.localScale = Vector3.one;
         Destroy(gameObject);
     }
 }

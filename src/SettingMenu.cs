@@ -92,10 +92,10 @@ public class SettingMenu : MonoBehaviour
             _refSoundManager.ButtonClick();
         }
         // Main menu is reinstantiated because it destroyed itself when this panel opened.
-        GameObject t_modeSelection = Instantiate(Resources.Load("UI/MainMenu"), Vector3.zero, Quaternion.Euler(Vector3.zero)) as GameObject;
-        t_modeSelection.transform.parent = GameObject.Find("Canvas").transform;
-        t_modeSelection.transform.localPosition = Vector3.zero;
-        t_modeSelection.transform.localScale = Vector3.one;
+        GameObject t_mainMenu = Instantiate(Resources.Load("UI/MainMenu"), Vector3.zero, Quaternion.Euler(Vector3.zero)) as GameObject;
+        t_mainMenu.transform.parent = GameObject.Find("Canvas").transform;
+        t_mainMenu.transform.localPosition = Vector3.zero;
+        t_mainMenu.transform.localScale = Vector3.one;
         Destroy(gameObject);
     }
 }

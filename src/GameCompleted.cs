@@ -37,10 +37,9 @@ public class GameCompleted : MonoBehaviour
         Debug.Log("topFiveScores" + topFiveScores);
 
         highScore = System.Array.ConvertAll(topFiveScores.Split(','), int.Parse);
-        tempTopFiveScores = string.Empty;
         // The new score is appended as a sixth entry. Sorting in descending order and keeping the
         // first five drops the lowest; for example "0,0,0,0,0" plus 240 becomes "240,0,0,0,0".
-        tempTopFiveScores = (highScore[0] + "," + highScore[1] + "," + highScore[2] + "," + highScore[3] + "," + highScore[4] + "," + thisScore).ToString();
+        tempTopFiveScores = highScore[0] + "," + highScore[1] + "," + highScore[2] + "," + highScore[3] + "," + highScore[4] + "," + thisScore;
 
 
         Debug.Log("topFiveScores" + topFiveScores);
@@ -48,8 +47,7 @@ public class GameCompleted : MonoBehaviour
         Debug.Log("highScore" + highScore);
         System.Array.Sort(highScore);
         System.Array.Reverse(highScore);
-        tempTopFiveScores = string.Empty;
-        tempTopFiveScores = (highScore[0] + "," + highScore[1] + "," + highScore[2] + "," + highScore[3] + "," + highScore[4]).ToString();
+        tempTopFiveScores = highScore[0] + "," + highScore[1] + "," + highScore[2] + "," + highScore[3] + "," + highScore[4];
         Debug.Log ("tempTopFiveScores" + tempTopFiveScores);
         
     GameConstants.HighScore = tempTopFiveScores;

@@ -29,10 +29,10 @@ public class LevelSelection : MonoBehaviour
     {
         // Pages hold nine levels: slot i on page p shows level i + 9*p. Slot 0 is skipped by the
         // loop below.
-        maxScreenCounter = GameConstants.indexCount / 9;
-        // Opens on page UnlockedLevel / 9. For example, 12 unlocked gives page 1, which shows
-        // levels 10 to 18.
-        screenCounter = GameConstants.UnlockedLevel / 9;
+        maxScreenCounter = (GameConstants.indexCount - 1) / 9;
+        // Opens on the page of the highest unlocked level, (UnlockedLevel - 1) / 9. For example, 12
+        // unlocked gives page 1, which shows levels 10 to 18.
+        screenCounter = (GameConstants.UnlockedLevel - 1) / 9;
         SetLevelsUI();
     }
 
@@ -40,20 +40,25 @@ public class LevelSelection : MonoBehaviour
     {
         // Up jumps to page 0 and Down to the unlocked page. Each one shows only when it leads to a
         // different page.
-        if (screenCounter == 0 && GameConstants.UnlockedLevel / 9 == 0)
+        if (screenCounter == 0 && (GameConstants.UnlockedLevel - 1) / 9 == 0)
         {
             btnUp.SetActive(false);
             btnDown.SetActive(false);
         }
-        else if (screenCounter == 0 && GameConstants.UnlockedLevel / 9 > 0)
+        else if (screenCounter == 0 && (GameConstants.UnlockedLevel - 1) / 9 > 0)
         {
             btnUp.SetActive(false);
             btnDown.SetActive(true);
         }
-        else if (screenCounter == GameConstants.UnlockedLevel / 9)
+        else if (screenCounter == (GameConstants.UnlockedLevel - 1) / 9)
         {
             btnUp.SetActive(true);
             btnDown.SetActive(false);
+        }
+        else
+        {
+            btnUp.SetActive(true);
+            btnDown.SetActive(true);
         }
 
         for (int i = 1; i < lvlBtns.Length; i++)
@@ -148,7 +153,7 @@ public class LevelSelection : MonoBehaviour
             _refSoundManager.ButtonClick();
         }
 
-        screenCounter = GameConstants.UnlockedLevel / 9;
+        screenCounter = (GameConstants.UnlockedLevel - 1) / 9;
         SetLevelsUI();
     }
 

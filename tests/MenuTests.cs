@@ -162,7 +162,7 @@ public class MenuTests : GameTest
         Assert.False(Shown("Right"));
         Assert.True(Shown("Left"));
         menu.Btn_Right();
-        Assert.Equal((GameConstants.indexCount + 1).ToString(), Label(1));
+        Assert.Equal(GameConstants.indexCount.ToString(), Label(9));
     }
 
     [Fact]
